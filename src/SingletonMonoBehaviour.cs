@@ -5,6 +5,10 @@ namespace Util.Singleton
     public abstract partial class SingletonMonoBehaviour<T>: MonoBehaviour
         where T: SingletonMonoBehaviour<T>
     {
+        public static T Instance { get; private set; }
+
+        protected bool ShouldDontDestroy;
+
         /// <summary>
         /// Defaults to surviving scene loads; subclasses may clear ShouldDontDestroy before Awake
         /// runs.
